@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+
+namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
+{
+  /// <summary>
+  /// a <see cref="BaseAnimationParameters"/> that can be applied to a <see cref="Brush"/>.
+  /// </summary>
+  public class BackgroundAnimationParameters : BaseAnimationParameters
+  {
+    private readonly double _highlightDurationPercent;
+
+    private readonly Color _highlightColor;
+
+    private readonly Color _normalColor;
+
+    private readonly int _repeatCount;
+
+    /// <inheritdoc/>
+    public override TimelineCollection ToTimelineCollection()
+    {
+      var timelineCollection = new TimelineCollection();
+      var target = GetTargetObject(this);
+
+      var colorAnimation = new ColorAnimationUsingKeyFrames();
+      Storyboard.SetTarget(colorAnimation, target);
+      Storyboard.SetTargetProperty(colorAnimation, new PropertyPath("Background.Color"));
+      colorAnimation.KeyFrames.Add(new DiscreteColorKeyFrame(_highlightColor, KeyTime.FromPercent(0)));
+      colorAnimation.KeyFrames.Add(new DiscreteColorKeyFrame(_highlightColor, KeyTime.FromPercent(_highlightDurationPercent)));
+      colorAnimation.KeyFrames.Add(new LinearColorKeyFrame(_normalColor, KeyTime.FromPercent(1)));
+      colorAnimation.Duration = Duration;
+      colorAnimation.FillBehavior = FillBehavior.Stop;
+      colorAnimation.AutoReverse = false;
+
+      if (_repeatCount > 0)
+      {
+        colorAnimation.RepeatBehavior = new RepeatBehavior(_repeatCount);
+      }
+
+      timelineCollection.Add(colorAnimation);
+
+      return timelineCollection;
+    }
+  }
+}

@@ -1,0 +1,47 @@
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+
+namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
+{
+  /// <summary>
+  /// a <see cref="BaseAnimationParameters"/> that can be applied to an <see cref="UIElement"/> to scale the height.
+  /// </summary>
+  public class ScaleYAnimationParameters : BaseAnimationParameters
+  {
+    private double _startScaleYValue;
+
+    private double _endScaleYValue;
+
+    private int _repeatCount;
+
+    private bool _autoReverse;
+
+    private FillBehavior _fillBehavior;
+
+    /// <inheritdoc/>
+    public override TimelineCollection ToTimelineCollection()
+    {
+      var timelineCollection = new TimelineCollection();
+
+      var target = GetTargetObject(this);
+
+      var targetElement = (UIElement)target;
+      targetElement.RenderTransform = new ScaleTransform(1, 1);
+
+      var animation = new DoubleAnimation(_startScaleYValue, _endScaleYValue, new Duration(Duration));
+      Storyboard.SetTarget(animation, target);
+      Storyboard.SetTargetProperty(animation, new PropertyPath("RenderTransform.(ScaleTransform.ScaleY)"));
+      animation.FillBehavior = _fillBehavior;
+      animation.AutoReverse = _autoReverse;
+      if (_repeatCount > 0)
+      {
+        animation.RepeatBehavior = new RepeatBehavior(_repeatCount);
+      }
+
+      timelineCollection.Add(animation);
+
+      return timelineCollection;
+    }
+  }
+}

@@ -1,0 +1,8 @@
+namespace Dravevio.NextGenAP.Core.Messages.APEngineStatus
+{
+    public enum ApProgramProtectionStatus
+    {
+        UploadingApProgramEnabled = 1,
+        UploadingApProgramDisabled = 2
+    }
+}

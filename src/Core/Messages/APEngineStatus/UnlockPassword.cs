@@ -1,0 +1,14 @@
+using Dravevio.NextGenAP.Core.Messages.DriveConnection;
+
+namespace Dravevio.NextGenAP.Core.Messages.APEngineStatus
+{
+  public class UnlockPasswordMessage : BaseDriveConnectionMessage
+  {
+    public byte[] PassWord;
+  }
+
+  public class UnlockPasswordResultMessage : BaseDriveConnectionResultMessage
+  {
+    public UnlockPasswordResultMessage(int channel, int driveNode, System.Collections.Generic.List<ushort> result) : base(channel, driveNode, result) {}
+  }
+}

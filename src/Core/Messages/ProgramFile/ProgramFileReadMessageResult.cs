@@ -1,0 +1,8 @@
+namespace Dravevio.NextGenAP.Core.Messages.ProgramFile
+{
+    public enum ProgramFileReadMessageResult
+    {
+        Success,
+        AccessDenied = 8
+    }
+}

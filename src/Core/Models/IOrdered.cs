@@ -1,0 +1,7 @@
+namespace Dravevio.NextGenAP.Core.Models
+{
+    public interface IOrdered
+    {
+        int Order { get; set; }
+    }
+}

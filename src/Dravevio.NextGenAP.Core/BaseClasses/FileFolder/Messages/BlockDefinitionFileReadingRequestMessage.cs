@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+namespace Dravevio.NextGenAP.Core.Messages.BlockDefinitionFile
+{
+    public partial class BlockDefinitionFileReadingRequestMessage : BaseDriveConnectionMessage
+    {
+        public string DriveId;
+        public string ApBlockFileId;
+    }
+}

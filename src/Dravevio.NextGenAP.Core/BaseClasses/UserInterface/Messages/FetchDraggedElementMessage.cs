@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Dravevio.NextGenAP.Core.Messages.UserInterface
+{
+    public partial class FetchDraggedElementMessage : BaseDriveConnectionMessage
+    {
+        public ItemsControl ItemsControl;
+        public MouseEventArgs MouseEventArgs;
+        public Point DraggingStartingPoint;
+    }
+}

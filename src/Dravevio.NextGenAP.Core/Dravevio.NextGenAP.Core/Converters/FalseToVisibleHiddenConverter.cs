@@ -1,0 +1,26 @@
+using System;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Dravevio.NextGenAP.Core.Converters
+{
+    public class FalseToVisibleHiddenConverter : IValueConverter
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public object Convert(object value, Type targetType, object parameter,
+            System.Globalization.CultureInfo culture)
+        {
+            if ((bool)value) return Visibility.Hidden;
+            return Visibility.Visible;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public object ConvertBack(object value, Type targetType, object parameter,
+            System.Globalization.CultureInfo culture)
+        {
+            return value;
+        }
+    }
+}
