@@ -23,6 +23,15 @@ namespace Dravevio.NextGenAP.Core.Behaviors
         public ItemsControl AssociatedObjectItemsControl;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        protected BaseDropBehavior()
+        {
+            dragEnterHandler = HandleDragEnter;
+            dragOverHandler = HandleDragOver;
+            dragLeaveHandler = HandleDragLeave;
+            dropHandler = HandleDrop;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual BaseElementDropInfo PreviewAssociatedObjectOnDrop(DragEventArgs dragEventArgs)
         {
             return null;

@@ -30,7 +30,7 @@ public static class AnimationManager
             storyboard.Children.Add(timeline);
         }
 
-        var animationTrigger = new BeginStoryboard { Storyboard = storyboard, HandoffBehavior = HandoffBehavior.Compose }.ToTrigger(animationEvent);
+        var animationTrigger = animationEvent.ToTrigger(new BeginStoryboard { Storyboard = storyboard, HandoffBehavior = HandoffBehavior.Compose });
         storyboard.Completed += TriggerCompleted;
 
         targetObject.Triggers.Add(animationTrigger);
@@ -38,7 +38,7 @@ public static class AnimationManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         void TriggerCompleted(object? sender, EventArgs args)
         {
-            if (new AnimationEvents[] { AnimationEvents.Unloaded }.Contains(animationEvent))
+            if (new AnimationEvents[] { AnimationEvents.OnUnload }.Contains(animationEvent))
             {
                 targetObject.Triggers.Remove(animationTrigger);
             }
@@ -63,7 +63,7 @@ public static class AnimationManager
             storyboard.Children.Add(timeline);
         }
 
-        var animationTrigger = new BeginStoryboard { Storyboard = storyboard, HandoffBehavior = HandoffBehavior.Compose }.ToTrigger(animationEvent);
+        var animationTrigger = animationEvent.ToTrigger(new BeginStoryboard { Storyboard = storyboard, HandoffBehavior = HandoffBehavior.Compose });
         storyboard.Completed += TriggerCompleted;
 
         targetObject.Triggers.Add(animationTrigger);

@@ -12,7 +12,7 @@ namespace Dravevio.NextGenAP.Core.Models
         public static readonly DependencyProperty ScrollOnDragDropProperty;
         static DragDropScrollExtension()
         {
-            ScrollOnDragDropProperty = DependencyProperty.RegisterAttached((string)gPxwWYMkdRwlRJAgA6.TXKe20bo0sWmdBINDf.XiqAoUIjdQ(674), typeof(bool), typeof(DragDropScrollExtension), new PropertyMetadata(false, OnScrollOnDragDropChanged));
+            ScrollOnDragDropProperty = DependencyProperty.RegisterAttached("ScrollOnDragDrop", typeof(bool), typeof(DragDropScrollExtension), new PropertyMetadata(false, OnScrollOnDragDropChanged));
             _verticalScrollStart = DateTime.MinValue;
             _horizontalScrollStart = DateTime.MinValue;
             _scrollDelay = 800;

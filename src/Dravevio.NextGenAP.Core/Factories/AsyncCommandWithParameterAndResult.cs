@@ -20,6 +20,12 @@ namespace Dravevio.NextGenAP.Core.Factories
         private Action<TParameter, TResult> completed;
         private PreviewDelegate<TParameter> preview;
 
+        private AsyncCommandWithParameterAndResult()
+        {
+            this.bw.DoWork += this.DoWork;
+            this.bw.RunWorkerCompleted += this.WorkCompleted;
+        }
+
         /// <summary>
         /// Constructor for a <see cref="ICommand"/>.
         /// </summary>

@@ -17,6 +17,12 @@ namespace Dravevio.NextGenAP.Core.Factories
         private Action<TResult> completed;
         private PreviewDelegate preview;
 
+        private AsyncCommandWithResult()
+        {
+            this.bw.DoWork += this.DoWork;
+            this.bw.RunWorkerCompleted += this.WorkCompleted;
+        }
+
         /// <summary>
         /// Constructor for a <see cref="ICommand"/>.
         /// </summary>

@@ -1,5 +1,6 @@
 namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters;
 
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -13,6 +14,18 @@ using System.Windows.Media.Animation;
 public class AggregateAnimationParameters : BaseAnimationParameters
 {
     private readonly List<BaseAnimationParameters> baseAnimationParameterList;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="AggregateAnimationParameters"/> class.
+    /// </summary>
+    /// <param name="duration">The duration.</param>
+    /// <param name="baseAnimationParameterList">The animations that play together.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public AggregateAnimationParameters(TimeSpan duration, List<BaseAnimationParameters> baseAnimationParameterList)
+        : base(duration)
+    {
+        this.baseAnimationParameterList = baseAnimationParameterList;
+    }
 
     /// <summary>
     /// Converts the animation to a timeline.

@@ -1,5 +1,6 @@
 namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters;
 
+using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
@@ -14,6 +15,22 @@ public class ForegroundAnimationParameters : BaseAnimationParameters
     private readonly int repeatCount;
     private readonly Color fromColor;
     private readonly Color toColor;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ForegroundAnimationParameters"/> class.
+    /// </summary>
+    /// <param name="duration">The duration.</param>
+    /// <param name="repeatCount">How often the animation repeats; 0 plays it once.</param>
+    /// <param name="fromColor">The color to start from.</param>
+    /// <param name="toColor">The color to end with.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public ForegroundAnimationParameters(TimeSpan duration, int repeatCount, Color fromColor, Color toColor)
+        : base(duration)
+    {
+        this.repeatCount = repeatCount;
+        this.fromColor = fromColor;
+        this.toColor = toColor;
+    }
 
     /// <summary>
     /// Converts the animation to a timeline.

@@ -1,5 +1,3 @@
-using Core.Lib.EventConnector;
-using Core.Lib.EventStateMachine;
 using Dravevio.NextGenAP.Core.Messages.DriveConnection;
 
 namespace Dravevio.NextGenAP.Core.Messages.APEngineStatus

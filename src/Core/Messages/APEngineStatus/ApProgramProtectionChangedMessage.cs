@@ -5,5 +5,10 @@ namespace Dravevio.NextGenAP.Core.Messages.APEngineStatus
   public class ApProgramProtectionChangedMessage : BaseDriveConnectionMessage
   {
     public ApProgramProtectionStatus Status;
+
+    public ApProgramProtectionChangedMessage(int channel, int driveNode, ApProgramProtectionStatus status) : base(channel, driveNode)
+    {
+      Status = status;
+    }
   }
 }

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Core.Lib.EventConnector;
-using Core.Lib.EventStateMachine;
 using Dravevio.NextGenAP.Core.Messages.DriveConnection;
 
 namespace Dravevio.NextGenAP.Core.Messages.APEngineStatus

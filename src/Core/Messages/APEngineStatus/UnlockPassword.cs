@@ -5,6 +5,11 @@ namespace Dravevio.NextGenAP.Core.Messages.APEngineStatus
   public class UnlockPasswordMessage : BaseDriveConnectionMessage
   {
     public byte[] PassWord;
+
+    public UnlockPasswordMessage(int channel, int driveNode, byte[] passWord) : base(channel, driveNode)
+    {
+      PassWord = passWord;
+    }
   }
 
   public class UnlockPasswordResultMessage : BaseDriveConnectionResultMessage

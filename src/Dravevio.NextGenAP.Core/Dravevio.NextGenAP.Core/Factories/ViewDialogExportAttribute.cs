@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.Composition;
+using Dravevio.NextGenAP.Core.Interfaces;
 
 namespace Dravevio.NextGenAP.Core.Factories
 {
@@ -8,6 +9,18 @@ namespace Dravevio.NextGenAP.Core.Factories
     {
         private readonly Type _viewModelType;
         private readonly string _name;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ViewDialogExportAttribute(Type viewModelType) : this(viewModelType, null)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ViewDialogExportAttribute(Type viewModelType, string name) : base(typeof(IDialogWindow))
+        {
+            _viewModelType = viewModelType;
+            _name = name;
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Type GetViewModelType()

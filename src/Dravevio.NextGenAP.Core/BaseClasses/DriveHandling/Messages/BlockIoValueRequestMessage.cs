@@ -6,6 +6,11 @@ namespace Dravevio.NextGenAP.Core.Messages.BlockConnections
     {
         public uint[] BlockIds;
         public uint PinType;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BlockIoValueRequestMessage(int channel, int driveNode, uint pinType, uint[] blockIds) : base(channel, driveNode) {
+            this.PinType = pinType;
+            this.BlockIds = blockIds;
+        }
     }
 
 }

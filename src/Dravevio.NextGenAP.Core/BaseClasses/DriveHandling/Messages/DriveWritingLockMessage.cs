@@ -7,6 +7,10 @@ namespace Dravevio.NextGenAP.Core.Messages.DriveConnection
     {
         private readonly DriveAccessibility _accessibility;
         public DriveAccessibility Accessibility { [MethodImpl(MethodImplOptions.NoInlining)]get => this._accessibility; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DriveWritingLockMessage(int channel, int driveNode, DriveAccessibility accessibility) : base(channel, driveNode) {
+            this._accessibility = accessibility;
+        }
     }
 
 }

@@ -14,5 +14,8 @@ namespace Dravevio.NextGenAP.Core.Messages.Parameters
         public bool IsFilteringOn { [MethodImpl(MethodImplOptions.NoInlining)]get => this._isFilteringOn;[MethodImpl(MethodImplOptions.NoInlining)]set => this._isFilteringOn = value; }
         public Type Type { [MethodImpl(MethodImplOptions.NoInlining)]get => this._type;[MethodImpl(MethodImplOptions.NoInlining)]set => this._type = value; }
         public string CurrentAddress { [MethodImpl(MethodImplOptions.NoInlining)]get => this._currentAddress;[MethodImpl(MethodImplOptions.NoInlining)]set => this._currentAddress = value; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ParameterSelectionWindowRequestMessage(int channel, int driveNode) : base(channel, driveNode) {
+        }
     }
 }

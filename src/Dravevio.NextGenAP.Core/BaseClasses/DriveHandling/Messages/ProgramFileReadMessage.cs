@@ -7,5 +7,10 @@ namespace Dravevio.NextGenAP.Core.Messages.ProgramFile
     {
         public int ErrorCode;
         public byte[] Buffer;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProgramFileReadMessage(int channel, int driveNode, int errorCode, byte[] buffer) : base(channel, driveNode) {
+            this.ErrorCode = errorCode;
+            this.Buffer = buffer;
+        }
     }
 }

@@ -6,5 +6,10 @@ namespace Dravevio.NextGenAP.Core.Messages.BlockDefinitionFile
     {
         public string DriveId;
         public string ApBlockFileId;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BlockDefinitionFileReadingRequestMessage(int channel, int driveNode, string driveId, string apBlockFileId) : base(channel, driveNode) {
+            this.DriveId = driveId;
+            this.ApBlockFileId = apBlockFileId;
+        }
     }
 }

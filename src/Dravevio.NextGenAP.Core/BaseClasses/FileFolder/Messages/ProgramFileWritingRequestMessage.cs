@@ -8,5 +8,11 @@ namespace Dravevio.NextGenAP.Core.Messages.ProgramFile
         public string DriveId;
         public string ApFileId;
         public byte[] Data;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProgramFileWritingRequestMessage(int channel, int driveNode, string driveId, string apFileId, byte[] data) : base(channel, driveNode) {
+            this.DriveId = driveId;
+            this.ApFileId = apFileId;
+            this.Data = data;
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Dravevio.NextGenAP.Core.Models.Robot.RobotProgrammFeatures;
 
 namespace Dravevio.NextGenAP.Core.Models.Pathfinding
 {

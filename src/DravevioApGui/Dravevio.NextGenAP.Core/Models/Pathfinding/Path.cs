@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Dravevio.NextGenAP.Core.Models.Robot.RobotProgrammFeatures;
 
 namespace Dravevio.NextGenAP.Core.Models.Pathfinding
 {

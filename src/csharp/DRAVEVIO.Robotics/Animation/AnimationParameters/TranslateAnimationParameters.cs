@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -8,6 +9,13 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
     {
         private Point startValue;
         private Point endValue;
+
+        public TranslateAnimationParameters(TimeSpan duration, Point startValue, Point endValue)
+            : base(duration)
+        {
+            this.startValue = startValue;
+            this.endValue = endValue;
+        }
 
         public override TimelineCollection ToTimelineCollection()
         {

@@ -10,9 +10,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Interactivity;
 using System.Windows.Media;
-using Dravevio.NextGenAP.Core.Common;
 using Dravevio.NextGenAP.Core.Models;
-using Dravevio.NextGenAP.Core.Properties;
 
 #endregion Using Directives
 

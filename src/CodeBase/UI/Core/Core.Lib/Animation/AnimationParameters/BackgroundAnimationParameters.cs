@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -16,6 +17,23 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
     private readonly Color _normalColor;
 
     private readonly int _repeatCount;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="BackgroundAnimationParameters"/> class.
+    /// </summary>
+    /// <param name="duration">The duration.</param>
+    /// <param name="highlightDurationPercent">The share of the duration that the highlight color holds.</param>
+    /// <param name="highlightColor">The highlight color.</param>
+    /// <param name="normalColor">The color to return to.</param>
+    /// <param name="repeatCount">How often the animation repeats; 0 plays it once.</param>
+    public BackgroundAnimationParameters(TimeSpan duration, double highlightDurationPercent, Color highlightColor, Color normalColor, int repeatCount)
+      : base(duration)
+    {
+      _highlightDurationPercent = highlightDurationPercent;
+      _highlightColor = highlightColor;
+      _normalColor = normalColor;
+      _repeatCount = repeatCount;
+    }
 
     /// <inheritdoc/>
     public override TimelineCollection ToTimelineCollection()

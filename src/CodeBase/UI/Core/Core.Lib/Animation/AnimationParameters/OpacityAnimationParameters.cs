@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media.Animation;
 
@@ -12,13 +13,26 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
 
     private double _toOpacity;
 
+    /// <summary>
+    /// Initializes a new instance of the <see cref="OpacityAnimationParameters"/> class.
+    /// </summary>
+    /// <param name="duration">The duration.</param>
+    /// <param name="fromOpacity">The opacity to start from.</param>
+    /// <param name="toOpacity">The opacity to end with.</param>
+    public OpacityAnimationParameters(TimeSpan duration, double fromOpacity, double toOpacity)
+      : base(duration)
+    {
+      _fromOpacity = fromOpacity;
+      _toOpacity = toOpacity;
+    }
+
     /// <inheritdoc/>
     public override TimelineCollection ToTimelineCollection()
     {
       var timelineCollection = new TimelineCollection();
       var target = GetTargetObject(this);
 
-      var opacityAnimation = new DoubleAnimation(0, 1, new Duration(Duration), FillBehavior.Stop);
+      var opacityAnimation = new DoubleAnimation(_fromOpacity, _toOpacity, new Duration(Duration), FillBehavior.Stop);
       Storyboard.SetTarget(opacityAnimation, target);
       Storyboard.SetTargetProperty(opacityAnimation, new PropertyPath("Opacity"));
       timelineCollection.Add(opacityAnimation);

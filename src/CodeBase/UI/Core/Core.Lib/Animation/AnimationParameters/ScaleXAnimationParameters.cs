@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -18,6 +19,25 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
     private bool _autoReverse;
 
     private FillBehavior _fillBehavior;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ScaleXAnimationParameters"/> class.
+    /// </summary>
+    /// <param name="duration">The duration.</param>
+    /// <param name="startScaleXValue">The scale to start from.</param>
+    /// <param name="endScaleXValue">The scale to end with.</param>
+    /// <param name="repeatCount">How often the animation repeats; 0 plays it once.</param>
+    /// <param name="autoReverse">Whether the animation plays backwards after it ends.</param>
+    /// <param name="fillBehavior">What the animation does after it ends.</param>
+    public ScaleXAnimationParameters(TimeSpan duration, double startScaleXValue, double endScaleXValue, int repeatCount, bool autoReverse, FillBehavior fillBehavior)
+      : base(duration)
+    {
+      _startScaleXValue = startScaleXValue;
+      _endScaleXValue = endScaleXValue;
+      _repeatCount = repeatCount;
+      _autoReverse = autoReverse;
+      _fillBehavior = fillBehavior;
+    }
 
     /// <inheritdoc/>
     public override TimelineCollection ToTimelineCollection()

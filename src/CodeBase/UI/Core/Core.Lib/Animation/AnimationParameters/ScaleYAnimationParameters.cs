@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -18,6 +19,25 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
     private bool _autoReverse;
 
     private FillBehavior _fillBehavior;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ScaleYAnimationParameters"/> class.
+    /// </summary>
+    /// <param name="duration">The duration.</param>
+    /// <param name="startScaleYValue">The scale to start from.</param>
+    /// <param name="endScaleYValue">The scale to end with.</param>
+    /// <param name="repeatCount">How often the animation repeats; 0 plays it once.</param>
+    /// <param name="autoReverse">Whether the animation plays backwards after it ends.</param>
+    /// <param name="fillBehavior">What the animation does after it ends.</param>
+    public ScaleYAnimationParameters(TimeSpan duration, double startScaleYValue, double endScaleYValue, int repeatCount, bool autoReverse, FillBehavior fillBehavior)
+      : base(duration)
+    {
+      _startScaleYValue = startScaleYValue;
+      _endScaleYValue = endScaleYValue;
+      _repeatCount = repeatCount;
+      _autoReverse = autoReverse;
+      _fillBehavior = fillBehavior;
+    }
 
     /// <inheritdoc/>
     public override TimelineCollection ToTimelineCollection()

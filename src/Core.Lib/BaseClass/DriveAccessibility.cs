@@ -1,0 +1,6 @@
+namespace Core.Lib.BaseClass
+{
+    public enum DriveAccessibility
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Core.Lib.BaseClass
+{
+    public enum DriveParameterType
+    {
+        Default
+    }
+}
