@@ -108,9 +108,9 @@ namespace Dravevio.NextGenAP.Core.Behaviors
             {
                 return;
             }
-            if (AssociatedObjectItemsControl == null && elementDropInfo.Element != null)
+            if (AssociatedObjectItemsControl == null)
             {
-                if (FrameworkElementExtensions.GetParent<BaseHost>(elementDropInfo.Element) == null)
+                if (elementDropInfo.Element == null || FrameworkElementExtensions.GetParent<BaseHost>(elementDropInfo.Element) == null)
                 {
                     return;
                 }
@@ -119,7 +119,7 @@ namespace Dravevio.NextGenAP.Core.Behaviors
                 return;
             }
             Point point = args.GetPosition(AssociatedObjectItemsControl);
-            BaseElement baseElement = AssociatedObjectItemsControl.Items.OfType<BaseElement>().FirstOrDefault(x => x.Id == elementDropInfo.Element.Id);
+            BaseElement baseElement = AssociatedObjectItemsControl.Items.OfType<BaseElement>().FirstOrDefault(x => x.Id == elementDropInfo.Element?.Id);
             if (baseElement != null)
             {
                 AssociatedObjectOnExistingElementDrop(baseElement, point);

@@ -60,6 +60,33 @@ namespace Dravevio.NextGenAP.Core.Tests
             Assert.True(command.CanExecute("program"));
             Assert.False(command.CanExecute("locked"));
             Assert.Equal(7, command.ExecuteSync("program"));
+
+            // WPF hands null while a command parameter is unbound
+            var numbered = new AsyncCommandWithParameterAndResult<int, int>(drive => drive, drive => drive == 0) { Preview = (drive, token) => token.Cancel() };
+            Assert.True(numbered.CanExecute(null));
+            numbered.Execute(null);
+        }
+
+        [Fact]
+        public void RaiseCanExecuteChangedNotifiesAlsoWhenTheCommandCannotRun()
+        {
+            var command = new NotifyingCommand(() => false);
+
+            command.RaiseCanExecuteChanged();
+
+            Assert.Equal(1, command.Notifications);
+        }
+
+        // CanExecuteChanged's accessors reach WPF's CommandManager, so the notification is counted where it is raised.
+        private class NotifyingCommand : AsyncCommandWithResult<int>
+        {
+            public NotifyingCommand(System.Func<bool> canAction) : base(() => 1, canAction)
+            {
+            }
+
+            public int Notifications { get; private set; }
+
+            protected override void OnCanExecuteChanged() => Notifications++;
         }
     }
 }

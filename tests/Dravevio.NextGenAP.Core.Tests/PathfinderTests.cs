@@ -27,23 +27,24 @@ namespace Dravevio.NextGenAP.Core.Tests
             Assert.All(path.PathPoints.Zip(path.PathPoints.Skip(1), (a, b) => (a, b)),
                 segment => Assert.True(segment.a.X == segment.b.X || segment.a.Y == segment.b.Y, $"{segment.a} -> {segment.b}"));
             Assert.DoesNotContain(path.PathPoints, point => point.IsInsideRect(Block));
-            Assert.True(path.PathPoints.First().HorizontalDistanceTo(Start) <= GridSettingConstants.WiringStep);
-            Assert.True(path.PathPoints.Last().HorizontalDistanceTo(End) <= GridSettingConstants.WiringStep);
+            Assert.Equal(Start, path.PathPoints.First());
+            Assert.Equal(End, path.PathPoints.Last());
 
             var asyncPath = await pathfinder.GetMinimalPathAsync(Start, End, new List<Rect> { Block }, new List<Point>());
             Assert.Equal(path.PathPoints, asyncPath.PathPoints);
         }
 
         [Fact]
-        public void MovePointsKeepsTheEndsWhereAddStepShiftsThem()
+        public void AddStepAddsOneStepAtEachEndWhereMovePointsAddsTwo()
         {
             var moved = new Pathfinder(15, DiagonalLinesBehavior.MovePoints).GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
             var stepped = new Pathfinder(15, DiagonalLinesBehavior.AddStep).GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
 
             Assert.Equal(Start, moved.PathPoints.First());
             Assert.Equal(End, moved.PathPoints.Last());
-            Assert.Equal(Start.Y, stepped.PathPoints.First().Y);
-            Assert.Equal(End.Y, stepped.PathPoints.Last().Y);
+            Assert.Equal(Start, stepped.PathPoints.First());
+            Assert.Equal(new Point(stepped.PathPoints[2].X, Start.Y), stepped.PathPoints[1]);
+            Assert.Equal(End, stepped.PathPoints.Last());
             Assert.True(moved.PathPoints.Count > stepped.PathPoints.Count);
         }
 
@@ -68,6 +69,15 @@ namespace Dravevio.NextGenAP.Core.Tests
             var path = pathfinder.GetMinimalPath(Start, End, new List<Rect> { new Rect(50, 150, 100, 100) }, new List<Point>(), 4);
 
             Assert.False(path.IsFound);
+        }
+
+        [Fact]
+        public void GivesUpWhenNoPathIsFoundFromTheFirstGridColumn()
+        {
+            var pathfinder = new Pathfinder(15, DiagonalLinesBehavior.AddStep);
+
+            Assert.True(pathfinder.GetMinimalPathAsync(new Point(2, 200), End, new List<Rect>(), new List<Point>()).Wait(10000), "the routing never ends");
+            Assert.True(pathfinder.GetMinimalPathAsync(new Point(2, 200), End, new List<Rect>(), new List<Point>(), 10).Wait(10000), "a scan area step that can't double to 32 never ends");
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Dravevio.NextGenAP.Core.Models
             {
                 return;
             }
-            ScrollViewer scrollViewer = (ScrollViewer)element;
+            ScrollViewer scrollViewer = element as ScrollViewer;
             if (scrollViewer == null)
             {
                 return;

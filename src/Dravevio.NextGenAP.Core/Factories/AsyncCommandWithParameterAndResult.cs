@@ -4,6 +4,7 @@ namespace Dravevio.NextGenAP.Core.Factories
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Windows.Input;
+    using global::Core.Lib.BaseClass;
     using Dravevio.NextGenAP.Core.Interfaces;
 
     /// <summary>
@@ -87,14 +88,12 @@ namespace Dravevio.NextGenAP.Core.Factories
         public void Execute(object parameter)
         {
             // Invoke the pre-execution method.
-            this.Parameter = parameter;
-
             var cancelToken = new CommandCancelationToken();
 
             // call preview if exists
             if (this.Preview != null)
             {
-                this.Preview((TParameter)parameter, cancelToken);
+                this.Preview((TParameter)(parameter ?? default(TParameter)), cancelToken);
             }
 
             if (this.bw.IsBusy)
@@ -107,6 +106,7 @@ namespace Dravevio.NextGenAP.Core.Factories
                 return;
             }
 
+            this.Parameter = parameter ?? default(TParameter);
             this.bw.RunWorkerAsync();
         }
 
@@ -125,7 +125,7 @@ namespace Dravevio.NextGenAP.Core.Factories
 
             if (this.canAction != null)
             {
-                return this.canAction((TParameter)parameter);
+                return this.canAction((TParameter)(parameter ?? default(TParameter)));
             }
 
             return true;
@@ -148,8 +148,12 @@ namespace Dravevio.NextGenAP.Core.Factories
 
         private void WorkCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Notify completed
-            if (this.Completed != null)
+            // Notify completed, or log why the action failed
+            if (e.Error != null)
+            {
+                Logger.Instance.Error(e.Error.ToString());
+            }
+            else if (this.Completed != null)
             {
                 this.Completed((TParameter)this.Parameter, (TResult)e.Result);
             }

@@ -4,6 +4,7 @@ namespace Dravevio.NextGenAP.Core.Factories
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Windows.Input;
+    using global::Core.Lib.BaseClass;
     using Dravevio.NextGenAP.Core.Interfaces;
 
     /// <summary>
@@ -137,10 +138,7 @@ namespace Dravevio.NextGenAP.Core.Factories
 
         public void RaiseCanExecuteChanged()
         {
-            if (this.CanExecute(null))
-            {
-                this.OnCanExecuteChanged();
-            }
+            this.OnCanExecuteChanged();
         }
 
         private void DoWork(object sender, DoWorkEventArgs e)
@@ -155,8 +153,12 @@ namespace Dravevio.NextGenAP.Core.Factories
 
         private void WorkCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Notify completed
-            if (this.Completed != null)
+            // Notify completed, or log why the action failed
+            if (e.Error != null)
+            {
+                Logger.Instance.Error(e.Error.ToString());
+            }
+            else if (this.Completed != null)
             {
                 this.Completed((TResult)e.Result);
             }

@@ -68,7 +68,7 @@ namespace Dravevio.NextGenAP.Core.Models
                     childrenOfType.Add(child as T);
                 }
 
-                childrenOfType.AddRange(GetAllLogicalChildrenOfType<T>(child));
+                childrenOfType.AddRange(GetAllLogicalChildrenOfType<T>(child) ?? Enumerable.Empty<T>());
             }
 
             return childrenOfType;
@@ -101,7 +101,7 @@ namespace Dravevio.NextGenAP.Core.Models
                     childrenOfType.Add(child as T);
                 }
 
-                childrenOfType.AddRange(GetAllVisualChildrenOfType<T>(child));
+                childrenOfType.AddRange(GetAllVisualChildrenOfType<T>(child) ?? Enumerable.Empty<T>());
             }
 
             return childrenOfType;

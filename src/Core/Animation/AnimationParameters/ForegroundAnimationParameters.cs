@@ -49,7 +49,7 @@ public class ForegroundAnimationParameters : BaseAnimationParameters
         animation.AutoReverse = true;
         if (this.repeatCount > 0)
         {
-            animation.RepeatBehavior = new RepeatBehavior(this.repeatCount);
+            animation.RepeatBehavior = new RepeatBehavior(this.repeatCount + 1);
         }
 
         timelineCollection.Add(animation);

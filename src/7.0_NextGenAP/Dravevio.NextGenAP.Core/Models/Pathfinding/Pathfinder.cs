@@ -102,11 +102,11 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
 
                 if (scanArea.Top < 0)
                 {
-                    scanArea = new Rect(scanArea.X, 0, scanArea.Width, scanArea.Height - scanArea.Y);
+                    scanArea = new Rect(scanArea.X, 0, scanArea.Width, scanArea.Height + scanArea.Y);
                 }
                 if (scanArea.Left < 0)
                 {
-                    scanArea = new Rect(0, scanArea.Y, scanArea.Width - scanArea.X, scanArea.Height);
+                    scanArea = new Rect(0, scanArea.Y, scanArea.Width + scanArea.X, scanArea.Height);
                 }
 
                 this._grid = new List<List<Cell>>();
@@ -239,14 +239,11 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
                 pathPoints.Reverse();
 
                 shortestPath.Add(this._startCell.Coordinates);
-                if (pathPoints.FirstOrDefault().X != this._startCell.Coordinates.X)
+                if (!pathPoints.Any() || pathPoints.First().X != this._startCell.Coordinates.X)
                 {
-                    if (pathPoints.FirstOrDefault().Y != this._startCell.Coordinates.Y)
+                    if (!pathPoints.Any() || pathPoints.First().Y != this._startCell.Coordinates.Y)
                     {
-                        if (scanAreaStep * 2 <= 32)
-                        {
-                            scanAreaStep *= 2;
-                        }
+                        scanAreaStep = Math.Min(scanAreaStep * 2, 32);
                     }
                 }
             } while (scanAreaStep < 32 && !foundPath);
@@ -489,8 +486,7 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
         {
             var endPoint = fixedPoints[0];
             endPoint = new Point(fixedPoints[1].X, endPoint.Y);
-            fixedPoints.RemoveAt(0);
-            fixedPoints.Insert(0, endPoint);
+            fixedPoints.Insert(1, endPoint);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

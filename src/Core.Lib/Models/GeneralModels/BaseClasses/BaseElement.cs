@@ -88,7 +88,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
 
         public Rect GetElementSizeRect()
         {
-            if ( this.DesiredSize == Size.Empty )
+            if ( this.DesiredSize == new Size() )
             {
                 this.Measure( new Size( double.PositiveInfinity, double.PositiveInfinity ) );
             }

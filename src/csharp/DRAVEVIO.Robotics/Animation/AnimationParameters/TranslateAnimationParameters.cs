@@ -32,7 +32,7 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
             timelines.Add(translateXAnimation);
 
             // Y axis animation
-            var translateYAnimation = new DoubleAnimation(startValue.Y, endValue.Y, new Duration(this.Duration));
+            var translateYAnimation = new DoubleAnimation(startValue.Y, endValue.Y, new Duration(this.Duration), FillBehavior.Stop);
             Storyboard.SetTarget(translateYAnimation, target);
             Storyboard.SetTargetProperty(translateYAnimation, new PropertyPath("(0).(1)", UIElement.RenderTransformProperty, TranslateTransform.YProperty));
             timelines.Add(translateYAnimation);

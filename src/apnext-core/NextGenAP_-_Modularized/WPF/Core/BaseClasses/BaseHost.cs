@@ -41,6 +41,8 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         private SolidColorBrush disabledBrush;
         private Guid id;
         private CommandBinding deleteCommandBinding;
+        private Window hostWindow;
+        private readonly List<CommandBinding> movedCommandBindings = new List<CommandBinding>();
         private int channel;
         private int driveNode;
 
@@ -149,6 +151,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         protected BaseHost()
         {
             Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
             Id = Guid.NewGuid();
             Channel = -1;
             DriveNode = -1;
@@ -167,6 +170,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
             var window = Window.GetWindow(fe);
 
             if (window == null) return;
+            hostWindow = window;
             for (var i = fe.CommandBindings.Count - 1; i >= 0; i--)
             {
                 var cb = (CommandBinding)fe.CommandBindings[i];
@@ -182,13 +186,32 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
                     var existing = current.FirstOrDefault(x =>
                     {
                         var command = x.Command as RoutedUICommand;
-                        return command != null && command.InputGestures.Contains(gesture);
+                        return command != null && command.InputGestures.OfType<KeyGesture>().Any(g => g.Key == gesture.Key);
                     });
                     window.CommandBindings.Remove(existing);
                 }
                 window.CommandBindings.Add(cb);
                 fe.CommandBindings.Remove(cb);
+                movedCommandBindings.Add(cb);
             }
+        }
+
+        /// <summary>
+        /// Gives the command bindings moved to the window back to the control when it is unloaded
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">Arguments of the event.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (hostWindow == null) return;
+            foreach (var cb in movedCommandBindings)
+            {
+                hostWindow.CommandBindings.Remove(cb);
+                CommandBindings.Add(cb);
+            }
+            movedCommandBindings.Clear();
+            hostWindow = null;
         }
 
         protected virtual void OnLoaded() { AddInputGesturesToDeleteCommand(); AddCommandBinding(); }

@@ -53,7 +53,7 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
 
       if (_repeatCount > 0)
       {
-        colorAnimation.RepeatBehavior = new RepeatBehavior(_repeatCount);
+        colorAnimation.RepeatBehavior = new RepeatBehavior(_repeatCount + 1);
       }
 
       timelineCollection.Add(colorAnimation);

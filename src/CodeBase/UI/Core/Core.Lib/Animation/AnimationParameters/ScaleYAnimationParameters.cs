@@ -56,7 +56,7 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
       animation.AutoReverse = _autoReverse;
       if (_repeatCount > 0)
       {
-        animation.RepeatBehavior = new RepeatBehavior(_repeatCount);
+        animation.RepeatBehavior = new RepeatBehavior(_repeatCount + 1);
       }
 
       timelineCollection.Add(animation);
