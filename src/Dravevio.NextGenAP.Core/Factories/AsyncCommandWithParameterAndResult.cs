@@ -87,13 +87,15 @@ namespace Dravevio.NextGenAP.Core.Factories
         /// <param name="parameter">Data used by the command.</param>
         public void Execute(object parameter)
         {
+            parameter = parameter ?? default(TParameter);
+
             // Invoke the pre-execution method.
             var cancelToken = new CommandCancelationToken();
 
             // call preview if exists
             if (this.Preview != null)
             {
-                this.Preview((TParameter)(parameter ?? default(TParameter)), cancelToken);
+                this.Preview((TParameter)parameter, cancelToken);
             }
 
             if (this.bw.IsBusy)
@@ -106,7 +108,7 @@ namespace Dravevio.NextGenAP.Core.Factories
                 return;
             }
 
-            this.Parameter = parameter ?? default(TParameter);
+            this.Parameter = parameter;
             this.bw.RunWorkerAsync();
         }
 
