@@ -339,11 +339,11 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         /// <summary>
         /// Used for updating display name and short names when they are changed
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        internal static void TriggerFirstLineFormatChanged(object e , DependencyPropertyChangedEventArgs o )
+        internal static void TriggerFirstLineFormatChanged(object sender , DependencyPropertyChangedEventArgs e )
         {
-            ( ( BaseElement ) e ).OnDisplayNameOrShortNameChanged();
+            ( ( BaseElement ) sender ).OnDisplayNameOrShortNameChanged();
         }
 
         /// <summary>
@@ -386,11 +386,11 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         /// <summary>
         /// Raises OrderChanged when Order is changed
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        internal static void OnOrderChanged( object e , DependencyPropertyChangedEventArgs o )
+        internal static void OnOrderChanged( object sender , DependencyPropertyChangedEventArgs e )
         {
-            BaseElement element = ( BaseElement )e;
+            BaseElement element = ( BaseElement )sender;
 
             RoutedEventArgs args = new RoutedEventArgs( OrderChangedEvent );
             element.RaiseEvent( args );
@@ -439,13 +439,13 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         /// <summary>
         /// Called on print mode changed
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        internal static void PrintModeChanged( object e ,
-            DependencyPropertyChangedEventArgs o )
+        internal static void PrintModeChanged( object sender ,
+            DependencyPropertyChangedEventArgs e )
         {
-            BaseElement element = ( BaseElement ) e;
-            element.SetPrintMode( ( bool ) o.NewValue );
+            BaseElement element = ( BaseElement ) sender;
+            element.SetPrintMode( ( bool ) e.NewValue );
             element.UpdateResources();
             element.InvalidateVisual();
         }
@@ -453,11 +453,11 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         /// <summary>
         /// Called when IsSelected property is changed
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        internal static  void OnIsSelectedChanged( object e , DependencyPropertyChangedEventArgs o )
+        internal static  void OnIsSelectedChanged( object sender , DependencyPropertyChangedEventArgs e )
         {
-            BaseElement element = ( BaseElement ) e;
+            BaseElement element = ( BaseElement ) sender;
 
             RoutedEventArgs args = new RoutedEventArgs( IsSelectedChangedEvent );
             element.RaiseEvent( args );
@@ -494,9 +494,9 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         /// <summary>
         /// Called when control is loaded
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        void base_Loaded( object e , RoutedEventArgs o )
+        void base_Loaded( object sender , RoutedEventArgs e )
         {
             this.ReattachBehaviors( this.cachedBehaviors );
 
@@ -520,9 +520,9 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         /// <summary>
         /// Called when control is unloaded
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        void base_Unloaded( object e , RoutedEventArgs o )
+        void base_Unloaded( object sender , RoutedEventArgs e )
         {
             List<System.Windows.Interactivity.Behavior> behaviors = System.Windows.Interactivity.Interaction.GetBehaviors(this).ToList();
             if ( behaviors.Any() )
@@ -546,13 +546,13 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
                 return;
             }
 
-            BehaviorCollection behaviors2 = System.Windows.Interactivity.Interaction.GetBehaviors(this);
+            BehaviorCollection attachedBehaviors = System.Windows.Interactivity.Interaction.GetBehaviors(this);
 
             foreach ( System.Windows.Interactivity.Behavior behavior in behaviors )
             {
-                if ( !behaviors2.Contains( behavior ) )
+                if ( !attachedBehaviors.Contains( behavior ) )
                 {
-                    behaviors2.Add( behavior );
+                    attachedBehaviors.Add( behavior );
                 }
             }
         }

@@ -66,9 +66,9 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
 
         private static void OnIsMaximizedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var b = (BaseHost)d;
+            var host = (BaseHost)d;
             var args = new RoutedEventArgs(IsMaximizedChangedEvent);
-            b.RaiseEvent(args);
+            host.RaiseEvent(args);
         }
 
         /// <summary>

@@ -150,17 +150,17 @@ namespace Dravevio.NextGenAP.Core.Models
             {
                 return null;
             }
-            for (int a = 0; a < VisualTreeHelper.GetChildrenCount(depObj); a++)
+            for (int index = 0; index < VisualTreeHelper.GetChildrenCount(depObj); index++)
             {
-                DependencyObject b = VisualTreeHelper.GetChild(depObj, a);
-                if (b is T)
+                DependencyObject child = VisualTreeHelper.GetChild(depObj, index);
+                if (child is T)
                 {
-                    return (T)b;
+                    return (T)child;
                 }
-                T c = GetFirstVisualChild<T>(b);
-                if (c != null)
+                T descendant = GetFirstVisualChild<T>(child);
+                if (descendant != null)
                 {
-                    return c;
+                    return descendant;
                 }
             }
             return null;

@@ -97,7 +97,7 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
                 shortestPath.Add(startPoint);
 
                 //step 1: creation of the grid around the points which are highest at regards of deviation from each other horizontaly
-                var scanArea = new Rect(this.SnapPold(startPoint, gridStep), this.SnapPold(endPoint, gridStep));
+                var scanArea = new Rect(this.SnapToGrid(startPoint, gridStep), this.SnapToGrid(endPoint, gridStep));
                 scanArea = new Rect(scanArea.TopLeft.Translate(-gridStep * scanAreaStep * 1.5, -gridStep * scanAreaStep * 1.5), scanArea.Size.Scale(gridStep * scanAreaStep * 3, gridStep * scanAreaStep * 3));
 
                 if (scanArea.Top < 0)
@@ -283,9 +283,9 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
 
             if (obstacleRectangles != null)
             {
-                foreach (var tmp in obstacleRectangles)
+                foreach (var obstacle in obstacleRectangles)
                 {
-                    if (cell.Coordinates.IsInsideRect(tmp, 5))
+                    if (cell.Coordinates.IsInsideRect(obstacle, 5))
                     {
                         cell.IsWall = true;
                         break;
@@ -454,7 +454,7 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Point SnapPold(Point p, double cellSize)
+        private Point SnapToGrid(Point p, double cellSize)
         {
             double res_x = p.X / cellSize;
             double res_y = p.Y / cellSize;
