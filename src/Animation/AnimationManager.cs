@@ -36,7 +36,7 @@ public static class AnimationManager
         targetObject.Triggers.Add(animationTrigger);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void TriggerCompleted(object? sender, EventArgs args)
+        void TriggerCompleted(object sender, EventArgs args)
         {
             if (new AnimationEvents[] { AnimationEvents.OnUnload }.Contains(animationEvent))
             {
@@ -69,7 +69,7 @@ public static class AnimationManager
         targetObject.Triggers.Add(animationTrigger);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void TriggerCompleted(object? sender, EventArgs args)
+        void TriggerCompleted(object sender, EventArgs args)
         {
             if (new RoutedEvent[] { FrameworkElement.LoadedEvent }.Contains(animationEvent))
             {

@@ -37,7 +37,7 @@ namespace Dravevio.NextGenAP.Core.Automation
 
         protected override Point GetClickablePointCore()
         {
-            return new Point(((BaseElement)Owner).X, ((BaseElement)Owner).Y); ;
+            return new Point(((BaseElement)Owner).X, ((BaseElement)Owner).Y);
         }
 
         protected override bool IsControlElementCore()

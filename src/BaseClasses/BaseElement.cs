@@ -122,7 +122,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         {
             get
             {
-                return ( string )this.GetDefaultDisplayName();
+                return this.GetDefaultDisplayName();
             }
         }
 
@@ -156,7 +156,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         {
             get
             {
-                return ( string )this.GetDefaultShortName();
+                return this.GetDefaultShortName();
             }
         }
 

@@ -173,7 +173,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
             hostWindow = window;
             for (var i = fe.CommandBindings.Count - 1; i >= 0; i--)
             {
-                var cb = (CommandBinding)fe.CommandBindings[i];
+                var cb = fe.CommandBindings[i];
                 var rc = cb.Command as RoutedUICommand;
                 if (rc == null) continue;
 
@@ -232,7 +232,7 @@ namespace Dravevio.NextGenAP.Core.BaseClasses
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BehaviorCollection GetBehaviors()
         {
-            return (BehaviorCollection)Interaction.GetBehaviors(this);
+            return Interaction.GetBehaviors(this);
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace Dravevio.NextGenAP.Core.Factories
 
             foreach (var dialog in _dialogMatches)
             {
-                var attributes = (object[])dialog.Value.GetType().GetCustomAttributes(typeof(ViewDialogExportAttribute), false);
+                var attributes = dialog.Value.GetType().GetCustomAttributes(typeof(ViewDialogExportAttribute), false);
                 if (attributes.Any(atr => ((ViewDialogExportAttribute)atr).GetViewModelType() == type && ((ViewDialogExportAttribute)atr).GetContractName() == name))
                 {
                     _dialog = dialog.Value;

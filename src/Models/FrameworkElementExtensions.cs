@@ -114,9 +114,7 @@ namespace Dravevio.NextGenAP.Core.Models
                 return null;
             }
 
-            List<T> contextObjectList = LogicalTreeHelper.GetChildren(element).OfType<T>().ToList();
-
-            return contextObjectList;
+            return LogicalTreeHelper.GetChildren(element).OfType<T>().ToList();
         }
 
         public static Rect ContextBounds(this Rect bounds, FrameworkElement element, FrameworkElement contextElement)

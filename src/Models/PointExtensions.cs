@@ -27,9 +27,7 @@ namespace Dravevio.NextGenAP.Core.Models
 
         public static double DistanceTo(this Point point, Point pointTo)
         {
-            Vector vectorLength = new Vector(point.X - pointTo.X, point.Y - pointTo.Y);
-
-            return vectorLength.Length;
+            return new Vector(point.X - pointTo.X, point.Y - pointTo.Y).Length;
         }
 
         public static double HorizontalDistanceTo(this Point point, Point pointTo)

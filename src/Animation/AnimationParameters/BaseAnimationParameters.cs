@@ -42,9 +42,7 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
     /// <returns>DependencyObject.</returns>
     public static DependencyObject GetTargetObject(BaseAnimationParameters parameters)
     {
-      var targetObject = parameters.GetValue(TargetObjectProperty);
-
-      return (DependencyObject)targetObject;
+      return (DependencyObject)parameters.GetValue(TargetObjectProperty);
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace Dravevio.NextGenAP.Core.Animation.AnimationParameters
             var timelines = new TimelineCollection();
 
             // Get the target object
-            var target = (DependencyObject)GetTargetObject(this);
+            var target = GetTargetObject(this);
             ((UIElement)target).RenderTransform = new TranslateTransform(0, 0);
 
             // X axis animation

@@ -150,8 +150,6 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
                 // {>1<}0|
                 // +-+-+-+
                 var distance = 0;
-                var xIncrementsArray = xIncrements;
-                var yIncrementsArray = yIncrements;
 
                 // Iterate over our grid until we find the shortest path from the start cell to the end cell
                 var foundEnd = false;
@@ -167,8 +165,8 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
                             {
                                 for (int i = 0; i < 4; i++)
                                 {
-                                    var xCoord = x + (x == 0 ? 0 : x == this._grid.Count - 1 ? 0 : xIncrementsArray[i]);
-                                    var yCoord = y + (y == 0 ? 0 : y == this._grid[x].Count - 1 ? 0 : yIncrementsArray[i]);
+                                    var xCoord = x + (x == 0 ? 0 : x == this._grid.Count - 1 ? 0 : xIncrements[i]);
+                                    var yCoord = y + (y == 0 ? 0 : y == this._grid[x].Count - 1 ? 0 : yIncrements[i]);
 
                                     // If the cell doesn't have a weight, it hasn't been visited
                                     // If we are here, we are at the end of our BFS exploration for a given step
@@ -268,7 +266,7 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
             }
 
             path.PathPoints = shortestPath.ToList();
-            path.AllPoints = shortestPath.ToList();;
+            path.AllPoints = shortestPath.ToList();
 
             return path;
         }
@@ -306,16 +304,15 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
 
                 if (!cell.IsWall)
                 {
-                    this.CheckPointIsOnTheLine(ref cell, reservedPoints, gridStep);
+                    this.CheckPointIsOnTheLine(cell, reservedPoints, gridStep);
                 }
             }
             return cell;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CheckPointIsOnTheLine(ref Cell point, IEnumerable<Point> reservedPoints, double cellSize)
+        private void CheckPointIsOnTheLine(Cell cell, IEnumerable<Point> reservedPoints, double cellSize)
         {
-            var cell = point;
             if (reservedPoints.Any(p => {
                 if (p.IsInXArea(cell.Coordinates.X, 4))
                 {
@@ -484,9 +481,7 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void AddPointIfNotInLine(List<Point> fixedPoints)
         {
-            var endPoint = fixedPoints[0];
-            endPoint = new Point(fixedPoints[1].X, endPoint.Y);
-            fixedPoints.Insert(1, endPoint);
+            fixedPoints.Insert(1, new Point(fixedPoints[1].X, fixedPoints[0].Y));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
