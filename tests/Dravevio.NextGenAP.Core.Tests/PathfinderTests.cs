@@ -37,8 +37,8 @@ namespace Dravevio.NextGenAP.Core.Tests
         [Fact]
         public void AddStepAddsOneStepAtEachEndWhereMovePointsAddsTwo()
         {
-            var moved = new Pathfinder(15, DiagonalLinesBehavior.MovePoints).GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
-            var stepped = new Pathfinder(15, DiagonalLinesBehavior.AddStep).GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
+            var moved = new Pathfinder(GridSettingConstants.WiringStep, DiagonalLinesBehavior.MovePoints).GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
+            var stepped = new Pathfinder(GridSettingConstants.WiringStep, DiagonalLinesBehavior.AddStep).GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
 
             Assert.Equal(Start, moved.PathPoints.First());
             Assert.Equal(End, moved.PathPoints.Last());
@@ -51,7 +51,7 @@ namespace Dravevio.NextGenAP.Core.Tests
         [Fact]
         public void AvoidsReservedPointsOfOtherWires()
         {
-            var pathfinder = new Pathfinder(15, DiagonalLinesBehavior.AddStep);
+            var pathfinder = new Pathfinder(GridSettingConstants.WiringStep, DiagonalLinesBehavior.AddStep);
             var free = pathfinder.GetMinimalPath(Start, End, new List<Rect>(), new List<Point>(), 4);
             var reserved = free.PathPoints[free.PathPoints.Count / 2];
 
@@ -64,7 +64,7 @@ namespace Dravevio.NextGenAP.Core.Tests
         [Fact]
         public void FindsNoPathFromAStartWalledInByABlock()
         {
-            var pathfinder = new Pathfinder(15, DiagonalLinesBehavior.AddStep);
+            var pathfinder = new Pathfinder(GridSettingConstants.WiringStep, DiagonalLinesBehavior.AddStep);
 
             var path = pathfinder.GetMinimalPath(Start, End, new List<Rect> { new Rect(50, 150, 100, 100) }, new List<Point>(), 4);
 
@@ -74,7 +74,7 @@ namespace Dravevio.NextGenAP.Core.Tests
         [Fact]
         public void GivesUpWhenNoPathIsFoundFromTheFirstGridColumn()
         {
-            var pathfinder = new Pathfinder(15, DiagonalLinesBehavior.AddStep);
+            var pathfinder = new Pathfinder(GridSettingConstants.WiringStep, DiagonalLinesBehavior.AddStep);
 
             Assert.True(pathfinder.GetMinimalPathAsync(new Point(2, 200), End, new List<Rect>(), new List<Point>()).Wait(10000), "the routing never ends");
             Assert.True(pathfinder.GetMinimalPathAsync(new Point(2, 200), End, new List<Rect>(), new List<Point>(), 10).Wait(10000), "a scan area step that can't double to 32 never ends");

@@ -25,7 +25,7 @@ namespace Dravevio.NextGenAP.Core.Models.Pathfinding
         private Cell _endCell;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Pathfinder() : this(15, DiagonalLinesBehavior.AddStep)
+        public Pathfinder() : this(GridSettingConstants.WiringStep, DiagonalLinesBehavior.AddStep)
         {
         }
 
